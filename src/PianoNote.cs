@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PianoNote : MonoBehaviour
+{
+	private bool nearpiano;
+	public AudioClip pianonote;
+	/// <summary>
+	/// Nothing ever clears this flag, so after one visit the note keeps answering presses anywhere.
+	/// </summary>
+	public virtual void OnTriggerStay(Collider player)
+	{
+		if (((Object)player.gameObject).name == "player")
+		{
+			nearpiano = true;
+		}
+	}
+	public virtual void Update()
+	{
+		if (nearpiano)
+		{
+			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || ((bool)Input.GetButtonDown("Fire3")))
+			{
+				audio.PlayOneShot(pianonote);
+			}
+			// Releasing the key stops every sound on this AudioSource, which cuts the note short.
+			if (Input.GetKeyUp(KeyCode.LeftControl) || Input.GetKeyUp(KeyCode.RightControl) || ((bool)Input.GetButtonUp("Fire3")))
+			{
+				audio.Stop();
+			}
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}

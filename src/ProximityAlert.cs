@@ -1,0 +1,78 @@
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public class ProximityAlert : MonoBehaviour
+{
+	public GameObject ProximityText;
+	public string whattosay;
+	private GameObject bogglins;
+	/// <summary>
+	/// Shows the message once, fades it in over 0.3 s, holds it for 3 s, then fades it out and
+	/// destroys it.
+	/// </summary>
+	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider player)
+	{
+		if (((Object)player.gameObject).name == "player")
+		{
+			Debug.Log("nearchair2");
+			// Reuses an existing message rather than making a second copy.
+			if (!(bool) bogglins)
+			{
+				bogglins = (GameObject) Instantiate(ProximityText, new Vector3((float)0.5, (float)0.5, (float)0.5), Quaternion.identity);
+				((GUIText) bogglins.GetComponent(typeof(GUIText))).text = whattosay;
+			}
+			yield return StartCoroutine_Auto(Fade((float)0, (float)1, (float)0.3));
+			yield return new WaitForSeconds((float)3);
+			// The message may already be gone because K or leaving the trigger destroyed it.
+			if ((bool) bogglins)
+			{
+				yield return StartCoroutine_Auto(Fade((float)1, (float)0, (float)0.3));
+				Destroy(bogglins);
+			}
+		}
+	}
+	public virtual System.Collections.IEnumerator Fade(float start, float end, float length)
+	{
+		// i climbs from 0 to 1 at 1/length per second; with length 0.3 the fade takes about 0.3 s.
+		for (float i = (float)0; i < (float)1; i += Time.deltaTime * ((float)1 / length))
+		{
+			// If the message is destroyed, the yield is skipped and the rest of the loop finishes
+			// in one frame.
+			if ((bool) bogglins)
+			{
+				float a = Mathf.Lerp(start, end, i);
+				Color o = ((GUIText) bogglins.GetComponent(typeof(GUIText))).guiText.color;
+				o.a = a;
+				((GUIText) bogglins.GetComponent(typeof(GUIText))).guiText.color = o;
+				yield return null;
+			}
+		}
+	}
+	public virtual System.Collections.IEnumerator OnTriggerStay(Collider player)
+	{
+		// GetKeyUp is true only on the frame of release, so the message closes only if that frame
+		// meets a trigger-stay call.
+		if (((Object)player.gameObject).name == "player" && Input.GetKeyUp(KeyCode.K) && (bool) bogglins)
+		{
+			yield return StartCoroutine_Auto(Fade((float)1, (float)0, (float)0.3));
+			Destroy(bogglins);
+			Debug.Log("destroy text");
+		}
+	}
+	public virtual System.Collections.IEnumerator OnTriggerExit(Collider player)
+	{
+		if (((Object)player.gameObject).name == "player")
+		{
+			Debug.Log("awaychair");
+			if ((bool) bogglins)
+			{
+				yield return StartCoroutine_Auto(Fade((float)1, (float)0, (float)0.3));
+				Destroy(bogglins);
+			}
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}

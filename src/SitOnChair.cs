@@ -1,0 +1,31 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SitOnChair : MonoBehaviour
+{
+	public GameObject ProximityText;
+	private GameObject bogglins;
+	/// <summary>
+	/// Every entry makes a new copy of the prefab; only the most recent copy is stored, so exit
+	/// destroys just that one.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider player)
+	{
+		if (((Object)player.gameObject).name == "player")
+		{
+			Debug.Log("nearchair2");
+			bogglins = (GameObject) Instantiate(ProximityText, new Vector3((float)0.5, (float)0.5, (float)0.5), Quaternion.identity);
+		}
+	}
+	public virtual void OnTriggerExit(Collider player)
+	{
+		if (((Object)player.gameObject).name == "player")
+		{
+			Debug.Log("awaychair");
+			Destroy((Object)bogglins);
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}
