@@ -13,6 +13,17 @@ public class TestButtonTextMesh : MonoBehaviour
 		InvokeRepeating("Countdown", 1f, 1f);
 	}
 
+	public virtual void Countdown()
+	{
+		// Called each second from Start; at 0 the countdown stops and the LOCKDOWN scroll begins.
+		seconds -= 1;
+		textMesh.text = seconds.ToString();
+		if (seconds == 0) {
+			CancelInvoke("Countdown");
+			Lockdown();
+		}
+	}
+
 	public virtual void Lockdown()
 	{
 		// One frame shows every 0.3 s, so the nine frames repeat every 2.7 s.

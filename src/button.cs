@@ -22,7 +22,7 @@ public class button : MonoBehaviour
 		Debug.Log("Button Down");
 		((unfreeze)GameObject.Find("Cubedoor").GetComponent(typeof(unfreeze))).enabled = true;
 		((door)GameObject.Find("Cubedoor").GetComponent(typeof(door))).enabled = true;
-		((pldoor)GameObject.Find("Cubedoor").GetComponent(typeof(pldoor))).enabled = true;
+		((NewBehaviourScript)GameObject.Find("Cubedoor").GetComponent(typeof(NewBehaviourScript))).enabled = true;
 		((unfreeze)GameObject.Find("Cube1").GetComponent(typeof(unfreeze))).enabled = true;
 		((door)GameObject.Find("Cube1").GetComponent(typeof(door))).enabled = true;
 		((unfreeze)GameObject.Find("Cube2").GetComponent(typeof(unfreeze))).enabled = true;
