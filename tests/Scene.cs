@@ -18,9 +18,9 @@ public abstract class Scene
 	}
 
 	/// <summary>A named object with a Collider, so that it can take part in trigger contacts.</summary>
-	protected static GameObject Obj(string name, string tag = "Untagged")
+	protected static GameObject Obj(string name)
 	{
-		GameObject g = new GameObject(name) { tag = tag };
+		GameObject g = new GameObject(name);
 		g.AddComponent<Collider>();
 		return g;
 	}
