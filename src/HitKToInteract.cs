@@ -31,11 +31,13 @@ public class HitKToInteract : MonoBehaviour {
 		if(Input.GetKeyDown("2")) {
 			camera1.enabled = false;
 			camera2.enabled = true;
+			cameraSwitch = false;
 		}
 
 		if(Input.GetKeyDown("1")) {
 			camera1.enabled = true;
 			camera2.enabled = false;
+			cameraSwitch = true;
 		}
 		
 		

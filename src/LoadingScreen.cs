@@ -12,7 +12,7 @@ public class LoadingScreen : MonoBehaviour {
         {
             GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * Screen.width, 1f * Screen.height, 1));
             GUI.depth = 1;
-            GUI.Box(new Rect(10, 0, Screen.width, Screen.height), Loading_Screen);
+            GUI.Box(new Rect(0, 0, 1, 1), Loading_Screen);
         }
 		
         // Sets loading_on whenever no level is loading, so the box draws from the next OnGUI call

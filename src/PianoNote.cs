@@ -5,14 +5,18 @@ public class PianoNote : MonoBehaviour
 {
 	private bool nearpiano;
 	public AudioClip pianonote;
-	/// <summary>
-	/// Nothing ever clears this flag, so after one visit the note keeps answering presses anywhere.
-	/// </summary>
 	public virtual void OnTriggerStay(Collider player)
 	{
 		if (((Object)player.gameObject).name == "player")
 		{
 			nearpiano = true;
+		}
+	}
+	public virtual void OnTriggerExit(Collider player)
+	{
+		if (((Object)player.gameObject).name == "player")
+		{
+			nearpiano = false;
 		}
 	}
 	public virtual void Update()

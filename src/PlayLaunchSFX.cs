@@ -26,6 +26,9 @@ public class PlayLaunchSFX : MonoBehaviour
 		{
 			launchnow();
 		}
+	}
+	public virtual void Update()
+	{
 		if (Input.GetKeyUp("l"))
 		{
 			audio.PlayOneShot(launchsound);

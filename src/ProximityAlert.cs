@@ -22,10 +22,12 @@ public class ProximityAlert : MonoBehaviour
 				bogglins = (GameObject) Instantiate(ProximityText, new Vector3((float)0.5, (float)0.5, (float)0.5), Quaternion.identity);
 				((GUIText) bogglins.GetComponent(typeof(GUIText))).text = whattosay;
 			}
+			GameObject shown = bogglins;
 			yield return StartCoroutine_Auto(Fade((float)0, (float)1, (float)0.3));
 			yield return new WaitForSeconds((float)3);
-			// The message may already be gone because K or leaving the trigger destroyed it.
-			if ((bool) bogglins)
+			// The message may already be gone because K or leaving the trigger destroyed it, or
+			// belong to a later entry, which fades it out itself.
+			if ((bool) bogglins && bogglins == shown)
 			{
 				yield return StartCoroutine_Auto(Fade((float)1, (float)0, (float)0.3));
 				Destroy(bogglins);

@@ -8,9 +8,24 @@ public class SitDown : MonoBehaviour
 	public Vector3 standingposition;
 	public float standingheight;
 	public bool seated;
+	private bool nearseat;
 	public virtual void OnTriggerStay(Collider player)
 	{
 		if (((Object)player.gameObject).name == "player")
+		{
+			nearseat = true;
+		}
+	}
+	public virtual void OnTriggerExit(Collider player)
+	{
+		if (((Object)player.gameObject).name == "player")
+		{
+			nearseat = false;
+		}
+	}
+	public virtual void Update()
+	{
+		if (nearseat)
 		{
 			sitdown();
 		}

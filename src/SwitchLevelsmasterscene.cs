@@ -20,14 +20,23 @@ public class SwitchLevelsmasterscene : MonoBehaviour
 	public virtual void Start()
 	{
 		loading_on = false;
-		// playerPosition is static and survives the load; until a trigger stores it, it is
-		// Vector3.zero.
-		GameObject.Find("player").transform.position = playerPosition;
+		// playerPosition is static and survives the load; it is used once the player has left
+		// through this trigger.
+		if (beenaway) {
+			GameObject.Find("player").transform.position = playerPosition;
+		}
 	}
 
 	public virtual IEnumerator OnTriggerEnter(Collider player)
 	{
 		if (player.gameObject.name == "player") {
+			// Back from the other level the player stands where they left, inside this trigger;
+			// that entry does not leave again.
+			if (beenaway) {
+				beenaway = false;
+				yield break;
+			}
+			beenaway = true;
 			loading_on = true;
 			clicked = true;
 			playerPosition = player.transform.position;

@@ -23,10 +23,12 @@ public class VRProximityAlert : MonoBehaviour
 				bogglins.transform.localPosition = Vector3.zero;
 				((TextMesh)bogglins.GetComponent(typeof(TextMesh))).text = whattosay;
 			}
+			GameObject shown = bogglins;
 			yield return StartCoroutine_Auto(Fade(0, 1, 0.3f));
 			yield return new WaitForSeconds(3f);
-			// Exit or the k key may have destroyed the text during the wait.
-			if (bogglins) {
+			// Exit or the k key may have destroyed the text during the wait, or a later entry made
+			// a new one that it fades out itself.
+			if (bogglins && bogglins == shown) {
 				yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
 				Destroy(bogglins);
 			}

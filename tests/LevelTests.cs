@@ -132,11 +132,13 @@ public class LevelTests : Scene
 	}
 
 	[Fact]
-	public void TheMasterSceneExitLoadsOnEntryAndItsStartPutsThePlayerBack()
+	public void TheMasterSceneExitLoadsOnEntryAndItsStartPutsThePlayerBackWithoutLeavingAgain()
 	{
-		(GameObject player, GameObject zone) = Level<SwitchLevelsmasterscene>(Vector3.zero);
+		SwitchLevelsmasterscene.beenaway = false;
+		(GameObject player, GameObject zone) = Level<SwitchLevelsmasterscene>(new Vector3(5, 0, 5));
 		((SwitchLevelsmasterscene)zone.GetComponent(typeof(SwitchLevelsmasterscene))).leveltoload = "master";
 		Engine.Frame();
+		Assert.Equal(new Vector3(5, 0, 5), player.transform.position);
 		player.transform.position = new Vector3(1, 2, 3);
 		Engine.Enter(player, zone);
 		Engine.Frame();
@@ -144,9 +146,17 @@ public class LevelTests : Scene
 		Engine.Run(2);
 		Assert.Equal("master", Application.loadedLevelName);
 
-		(player, _) = Level<SwitchLevelsmasterscene>(Vector3.zero);
+		(player, zone) = Level<SwitchLevelsmasterscene>(Vector3.zero);
+		((SwitchLevelsmasterscene)zone.GetComponent(typeof(SwitchLevelsmasterscene))).leveltoload = "other";
 		Engine.Frame();
 		Assert.Equal(new Vector3(1, 2, 3), player.transform.position);
+		Engine.Enter(player, zone);
+		Engine.Run(2.1f);
+		Assert.Equal("master", Application.loadedLevelName);
+		Engine.Exit(player, zone);
+		Engine.Enter(player, zone);
+		Engine.Run(2.1f);
+		Assert.Equal("other", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -173,6 +183,8 @@ public class LevelTests : Scene
 		Engine.Frame();
 		Assert.Empty(Engine.boxes);
 		Engine.Frame();
-		Assert.Same(screen.Loading_Screen, Engine.boxes.Single().texture);
+		(Rect rect, Texture texture) = Engine.boxes.Single();
+		Assert.Same(screen.Loading_Screen, texture);
+		Assert.Equal((0f, 0f, 1024f, 768f), (rect.x, rect.y, rect.width, rect.height));
 	}
 }

@@ -83,6 +83,9 @@ public class ZoneTests : Scene
 		Engine.Release("rightcontrol");
 		Engine.Frame();
 		Assert.False(piano.audio.isPlaying);
+		Engine.Exit(player, piano);
+		Tap("rightcontrol");
+		Assert.Single(piano.audio.played);
 	}
 
 	[Fact]
@@ -222,6 +225,18 @@ public class ZoneTests : Scene
 		Assert.Equal(new Vector3(4, 0, 4), player.transform.position);
 		Assert.Equal(1.8f, eyes.transform.position.y);
 		Assert.True(motor.canControl);
+
+		// A press on a frame with two physics steps, then one on a frame with none, count once each.
+		Engine.Press("leftcontrol");
+		Engine.Frame(2);
+		Engine.Release("leftcontrol");
+		Engine.Frame();
+		Assert.True(sit.seated);
+		Engine.Press("leftcontrol");
+		Engine.Frame(0);
+		Engine.Release("leftcontrol");
+		Engine.Frame();
+		Assert.False(sit.seated);
 	}
 
 	[Fact]

@@ -69,6 +69,13 @@ namespace UnityEngine
 		/// Update, due coroutines and invokes, OnGUI, then a pending level load.</summary>
 		public static void Frame()
 		{
+			Frame(1);
+		}
+
+		/// <summary>A frame with this many physics steps (FixedUpdate, motion, OnTriggerStay), as a
+		/// frame that renders slower or faster than the fixed step has several or none.</summary>
+		public static void Frame(int steps)
+		{
 			frame++;
 			time = frame * (double)Time.deltaTime;
 			toAwake.RemoveAll(b => b.destroyed);
@@ -83,14 +90,17 @@ namespace UnityEngine
 				b.started = true;
 				Send(b, "Start");
 			}
-			Each("FixedUpdate");
-			foreach (Rigidbody body in objects.Where(g => g.activeInHierarchy).Select(g => g.rigidbody).Where(r => r && !r.isKinematic))
+			for (int step = 0; step < steps; step++)
 			{
-				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
-			}
-			foreach (GameObject[] pair in contacts.ToList().Where(p => Touching(p[0]) && Touching(p[1])))
-			{
-				Touch(pair[0], pair[1], "OnTriggerStay");
+				Each("FixedUpdate");
+				foreach (Rigidbody body in objects.Where(g => g.activeInHierarchy).Select(g => g.rigidbody).Where(r => r && !r.isKinematic))
+				{
+					body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
+				}
+				foreach (GameObject[] pair in contacts.ToList().Where(p => Touching(p[0]) && Touching(p[1])))
+				{
+					Touch(pair[0], pair[1], "OnTriggerStay");
+				}
 			}
 			Each("Update");
 			foreach (Coroutine coroutine in coroutines.ToList().Where(c => !c.done && c.Due))
