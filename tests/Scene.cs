@@ -30,11 +30,11 @@ public abstract class Scene
 		return new AudioClip { name = name };
 	}
 
-	/// <summary>One press of a key or button, down on one frame and up on the next.</summary>
-	protected static void Tap(string key)
+	/// <summary>One press of a key or button, down on one frame (with that many physics steps) and up on the next.</summary>
+	protected static void Tap(string key, int steps = 1)
 	{
 		Engine.Press(key);
-		Engine.Frame();
+		Engine.Frame(steps);
 		Engine.Release(key);
 		Engine.Frame();
 	}

@@ -227,15 +227,9 @@ public class ZoneTests : Scene
 		Assert.True(motor.canControl);
 
 		// A press on a frame with two physics steps, then one on a frame with none, count once each.
-		Engine.Press("leftcontrol");
-		Engine.Frame(2);
-		Engine.Release("leftcontrol");
-		Engine.Frame();
+		Tap("leftcontrol", 2);
 		Assert.True(sit.seated);
-		Engine.Press("leftcontrol");
-		Engine.Frame(0);
-		Engine.Release("leftcontrol");
-		Engine.Frame();
+		Tap("leftcontrol", 0);
 		Assert.False(sit.seated);
 	}
 
