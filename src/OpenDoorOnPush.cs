@@ -10,7 +10,7 @@ public class OpenDoorOnPush : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player" && !dooropen)
+		if (player.gameObject.name == "player" && !dooropen)
 		{
 			Debug.Log("hitdoor");
 			animation.Play();

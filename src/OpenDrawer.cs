@@ -7,14 +7,14 @@ public class OpenDrawer : MonoBehaviour
 	public bool neardrawer;
 	public virtual void OnTriggerStay(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			neardrawer = true;
 		}
 	}
 	public virtual void OnTriggerExit(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			neardrawer = false;
 		}
@@ -29,7 +29,7 @@ public class OpenDrawer : MonoBehaviour
 		{
 			// Either Control key or the Fire3 button counts as a press, and GetKeyDown fires only
 			// on the frame the key goes down.
-			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || ((bool)Input.GetButtonDown("Fire3")))
+			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || Input.GetButtonDown("Fire3"))
 			{
 				draweropen = !draweropen;
 				if (draweropen)

@@ -7,14 +7,14 @@ public class PianoNote : MonoBehaviour
 	public AudioClip pianonote;
 	public virtual void OnTriggerStay(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearpiano = true;
 		}
 	}
 	public virtual void OnTriggerExit(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearpiano = false;
 		}
@@ -23,12 +23,12 @@ public class PianoNote : MonoBehaviour
 	{
 		if (nearpiano)
 		{
-			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || ((bool)Input.GetButtonDown("Fire3")))
+			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || Input.GetButtonDown("Fire3"))
 			{
 				audio.PlayOneShot(pianonote);
 			}
 			// Releasing the key stops every sound on this AudioSource, which cuts the note short.
-			if (Input.GetKeyUp(KeyCode.LeftControl) || Input.GetKeyUp(KeyCode.RightControl) || ((bool)Input.GetButtonUp("Fire3")))
+			if (Input.GetKeyUp(KeyCode.LeftControl) || Input.GetKeyUp(KeyCode.RightControl) || Input.GetButtonUp("Fire3"))
 			{
 				audio.Stop();
 			}

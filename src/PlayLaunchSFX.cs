@@ -4,7 +4,7 @@ using UnityEngine;
 public class PlayLaunchSFX : MonoBehaviour
 {
 	public float force = 1f;
-	public float waitingtime = (float)20;
+	public float waitingtime = 20f;
 	public AudioClip launchsound;
 	public bool launchsequence;
 	public float tickertimer;
@@ -40,7 +40,7 @@ public class PlayLaunchSFX : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator launch()
 	{
-		yield return new WaitForSeconds(waitingtime * (float)1);
+		yield return new WaitForSeconds(waitingtime * 1);
 		rigidbody.AddForce(transform.up * force * Time.deltaTime, ForceMode.Acceleration);
 		// blowoff is set only after the flame burst starts, so the many copies of this coroutine
 		// replay neither burst.
@@ -69,7 +69,7 @@ public class PlayLaunchSFX : MonoBehaviour
 	public virtual System.Collections.IEnumerator playlaunchsound()
 	{
 		// Starts the launch sound one second before liftoff; with waitingtime 20 that is at 19 s.
-		yield return new WaitForSeconds(waitingtime - (float)1);
+		yield return new WaitForSeconds(waitingtime - 1);
 		// The isPlaying check keeps the overlapping copies from stacking the sound.
 		if (!audio.isPlaying)
 		{
@@ -79,7 +79,7 @@ public class PlayLaunchSFX : MonoBehaviour
 	public virtual System.Collections.IEnumerator playtickertape()
 	{
 		Debug.Log("tickertimerstarted");
-		yield return new WaitForSeconds(tickertimer * (float)1);
+		yield return new WaitForSeconds(tickertimer * 1);
 		Debug.Log("tickertime");
 		GameObject.Find("tickertape").particleSystem.enableEmission = true;
 		GameObject.Find("sparks").particleSystem.enableEmission = true;

@@ -13,23 +13,23 @@ public class ProximityAlert : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			Debug.Log("nearchair2");
 			// Reuses an existing message rather than making a second copy.
-			if (!(bool) bogglins)
+			if (!bogglins)
 			{
-				bogglins = (GameObject) Instantiate(ProximityText, new Vector3((float)0.5, (float)0.5, (float)0.5), Quaternion.identity);
+				bogglins = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
 				((GUIText) bogglins.GetComponent(typeof(GUIText))).text = whattosay;
 			}
 			GameObject shown = bogglins;
-			yield return StartCoroutine_Auto(Fade((float)0, (float)1, (float)0.3));
-			yield return new WaitForSeconds((float)3);
+			yield return StartCoroutine_Auto(Fade(0, 1, 0.3f));
+			yield return new WaitForSeconds(3);
 			// The message may already be gone because K or leaving the trigger destroyed it, or
 			// belong to a later entry, which fades it out itself.
-			if ((bool) bogglins && bogglins == shown)
+			if (bogglins && bogglins == shown)
 			{
-				yield return StartCoroutine_Auto(Fade((float)1, (float)0, (float)0.3));
+				yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
 				Destroy(bogglins);
 			}
 		}
@@ -37,16 +37,16 @@ public class ProximityAlert : MonoBehaviour
 	public virtual System.Collections.IEnumerator Fade(float start, float end, float length)
 	{
 		// i climbs from 0 to 1 at 1/length per second; with length 0.3 the fade takes about 0.3 s.
-		for (float i = (float)0; i < (float)1; i += Time.deltaTime * ((float)1 / length))
+		for (float i = 0; i < 1; i += Time.deltaTime * (1 / length))
 		{
 			// If the message is destroyed, the yield is skipped and the rest of the loop finishes
 			// in one frame.
-			if ((bool) bogglins)
+			if (bogglins)
 			{
 				float a = Mathf.Lerp(start, end, i);
-				Color o = ((GUIText) bogglins.GetComponent(typeof(GUIText))).guiText.color;
+				Color o = ((GUIText) bogglins.GetComponent(typeof(GUIText))).color;
 				o.a = a;
-				((GUIText) bogglins.GetComponent(typeof(GUIText))).guiText.color = o;
+				((GUIText) bogglins.GetComponent(typeof(GUIText))).color = o;
 				yield return null;
 			}
 		}
@@ -55,21 +55,21 @@ public class ProximityAlert : MonoBehaviour
 	{
 		// GetKeyUp is true only on the frame of release, so the message closes only if that frame
 		// meets a trigger-stay call.
-		if (((Object)player.gameObject).name == "player" && Input.GetKeyUp(KeyCode.K) && (bool) bogglins)
+		if (player.gameObject.name == "player" && Input.GetKeyUp(KeyCode.K) && bogglins)
 		{
-			yield return StartCoroutine_Auto(Fade((float)1, (float)0, (float)0.3));
+			yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
 			Destroy(bogglins);
 			Debug.Log("destroy text");
 		}
 	}
 	public virtual System.Collections.IEnumerator OnTriggerExit(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			Debug.Log("awaychair");
-			if ((bool) bogglins)
+			if (bogglins)
 			{
-				yield return StartCoroutine_Auto(Fade((float)1, (float)0, (float)0.3));
+				yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
 				Destroy(bogglins);
 			}
 		}

@@ -9,14 +9,14 @@ public class RememberPressButton : MonoBehaviour
 	private bool nearbutton;
 	public virtual void OnTriggerStay(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearbutton = true;
 		}
 	}
 	public virtual void OnTriggerExit(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearbutton = false;
 		}
@@ -25,7 +25,7 @@ public class RememberPressButton : MonoBehaviour
 	{
 		if (nearbutton)
 		{
-			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || ((bool)Input.GetButtonDown("Fire3")))
+			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || Input.GetButtonDown("Fire3"))
 			{
 				animation.Play();
 				StartCoroutine_Auto(ButtonShit());
@@ -47,9 +47,9 @@ public class RememberPressButton : MonoBehaviour
 		{
 			audio.PlayOneShot(click);
 			// The two half-second waits space the click, the door animation and the lock reset.
-			yield return new WaitForSeconds((float)0.5);
+			yield return new WaitForSeconds(0.5f);
 			GameObject.Find("door").GetComponent("Animation").animation.Play("remeberopendoor");
-			yield return new WaitForSeconds((float)0.5);
+			yield return new WaitForSeconds(0.5f);
 			((ChangeColor) GameObject.FindWithTag("doorlock").GetComponent(typeof(ChangeColor))).green = false;
 			open = true;
 		}

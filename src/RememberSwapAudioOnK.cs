@@ -22,14 +22,14 @@ public class RememberSwapAudioOnK : MonoBehaviour
 	}
 	public virtual void OnTriggerStay(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearradio = true;
 		}
 	}
 	public virtual void OnTriggerExit(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearradio = false;
 		}
@@ -38,7 +38,7 @@ public class RememberSwapAudioOnK : MonoBehaviour
 	{
 		if (nearradio)
 		{
-			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || ((bool)Input.GetButtonDown("Fire3")))
+			if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || Input.GetButtonDown("Fire3"))
 			{
 				tuneradio();
 			}
@@ -49,7 +49,7 @@ public class RememberSwapAudioOnK : MonoBehaviour
 	/// </summary>
 	public virtual void switchlevels()
 	{
-		AudioSource[] a = (object) (AudioSource[]) FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] a = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 	}
 	/// <summary>
 	/// Runs only once because tuned blocks repeats.
@@ -77,7 +77,7 @@ public class RememberSwapAudioOnK : MonoBehaviour
 	{
 		GameObject.Find("radio/dial").GetComponent("Animation").animation.Play();
 		// The dial animates for 9 seconds and is then stopped.
-		yield return new WaitForSeconds((float)9);
+		yield return new WaitForSeconds(9);
 		GameObject.Find("radio/dial").GetComponent("Animation").animation.Stop();
 	}
 	public virtual void startlaunchsequence()

@@ -4,7 +4,7 @@ using UnityEngine;
 public class Rememberlaunch : MonoBehaviour
 {
 	public float force = 1f;
-	public float waitingtime = (float)20;
+	public float waitingtime = 20f;
 	public bool launchsequence;
 	/// <summary>
 	/// While launchsequence is true, each physics step queues another delayed push, so once
@@ -24,7 +24,7 @@ public class Rememberlaunch : MonoBehaviour
 	public virtual System.Collections.IEnumerator launch()
 	{
 		// With waitingtime 20, each push comes 20 s after the step that queued it.
-		yield return new WaitForSeconds(waitingtime * (float)1);
+		yield return new WaitForSeconds(waitingtime * 1);
 		rigidbody.AddForce(transform.up * force * Time.deltaTime, ForceMode.Acceleration);
 	}
 	public virtual void launchnow()

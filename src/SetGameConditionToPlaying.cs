@@ -17,7 +17,7 @@ public class SetGameConditionToPlaying : MonoBehaviour
 	}
 	public virtual System.Collections.IEnumerator setgamecondition()
 	{
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		gameconditionplaying = true;
 	}
 	public virtual void Main()

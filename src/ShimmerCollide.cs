@@ -9,32 +9,32 @@ public class ShimmerCollide : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			Debug.Log("detected");
 			audio.PlayOneShot(electricalsound);
-			StartCoroutine_Auto(fade((float)0, (float)0.2, (float)0.2));
+			StartCoroutine_Auto(fade(0, 0.2f, 0.2f));
 			// Later fades overlap earlier ones still running, and the latest to write alpha in a
 			// frame wins.
-			yield return new WaitForSeconds((float)0.2);
-			StartCoroutine_Auto(fade((float)0.2, (float)0, (float)0.2));
-			yield return new WaitForSeconds((float)0.05);
-			StartCoroutine_Auto(fade((float)0, (float)0.2, (float)0.1));
-			yield return new WaitForSeconds((float)0.05);
-			StartCoroutine_Auto(fade((float)0.2, (float)0.01, (float)0.1));
+			yield return new WaitForSeconds(0.2f);
+			StartCoroutine_Auto(fade(0.2f, 0, 0.2f));
+			yield return new WaitForSeconds(0.05f);
+			StartCoroutine_Auto(fade(0, 0.2f, 0.1f));
+			yield return new WaitForSeconds(0.05f);
+			StartCoroutine_Auto(fade(0.2f, 0.01f, 0.1f));
 		}
 	}
 	public virtual System.Collections.IEnumerator fade(float start, float end, float length)
 	{
-		float i = (float)0;
-		while (i < (float)1)
+		float i = 0;
+		while (i < 1)
 		{
 			float a = Mathf.Lerp(start, end, i);
 			Color o = renderer.material.color;
 			o.a = a;
 			renderer.material.color = o;
 			yield return null;
-			i += Time.deltaTime * ((float)1 / length);
+			i += Time.deltaTime * (1 / length);
 		}
 	}
 	public virtual void Main()

@@ -11,14 +11,14 @@ public class SitDown : MonoBehaviour
 	private bool nearseat;
 	public virtual void OnTriggerStay(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearseat = true;
 		}
 	}
 	public virtual void OnTriggerExit(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearseat = false;
 		}

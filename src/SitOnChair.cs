@@ -11,18 +11,18 @@ public class SitOnChair : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			Debug.Log("nearchair2");
-			bogglins = (GameObject) Instantiate(ProximityText, new Vector3((float)0.5, (float)0.5, (float)0.5), Quaternion.identity);
+			bogglins = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
 		}
 	}
 	public virtual void OnTriggerExit(Collider player)
 	{
-		if (((Object)player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			Debug.Log("awaychair");
-			Destroy((Object)bogglins);
+			Destroy(bogglins);
 		}
 	}
 	public virtual void Main()

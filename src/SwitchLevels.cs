@@ -46,7 +46,7 @@ public class SwitchLevels : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider player)
 	{
-		if ((player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearexit = true;
 		}
@@ -54,7 +54,7 @@ public class SwitchLevels : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider player)
 	{
-		if ((player.gameObject).name == "player")
+		if (player.gameObject.name == "player")
 		{
 			nearexit = false;
 		}
@@ -74,10 +74,10 @@ public class SwitchLevels : MonoBehaviour
 
 	public virtual IEnumerator switchlevels()
 	{
-		StartCoroutine_Auto(Fade(((float)(0)), 1f, FadeOutLength));
+		StartCoroutine_Auto(Fade(0, 1f, FadeOutLength));
 		yield return new WaitForSeconds(FadeOutLength * 1f);
 		// Sources are gathered here, two seconds before StopAllAudio uses them.
-		allAudioSources = ((AudioSource[])(UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[]));
+		allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 		loading_on = true;
 		clicked = true;
 		StartCoroutine_Auto(Waitthenswitch());
@@ -97,7 +97,7 @@ public class SwitchLevels : MonoBehaviour
 	{
 		// i climbs by deltaTime/length each frame; with length 0 it becomes infinity after one
 		// frame.
-		for (float i = 0f; i < 1f; i += (Time.deltaTime * (1 / length)))
+		for (float i = 0f; i < 1f; i += Time.deltaTime * (1 / length))
 		{
 			float alpha = Mathf.Lerp(start, end, i);
 			Color color = FadeToBlack.renderer.material.color;
@@ -109,7 +109,7 @@ public class SwitchLevels : MonoBehaviour
 
 	public virtual void Saveplayervector()
 	{
-		playerPosition = (GameObject.Find("player").transform.position);
+		playerPosition = GameObject.Find("player").transform.position;
 	}
 
 	public virtual IEnumerator Waitthenswitch()
@@ -123,17 +123,17 @@ public class SwitchLevels : MonoBehaviour
 	{
 		if (loading_on)
 		{
-			scale.x = (Screen.width / originalWidth);
-			scale.y = (Screen.height / originalHeight);
+			scale.x = Screen.width / originalWidth;
+			scale.y = Screen.height / originalHeight;
 			scale.z = 1f;
 			Matrix4x4 svMat = GUI.matrix;
-			GUI.matrix = (Matrix4x4.TRS(Vector3.zero, Quaternion.AngleAxis(((float)(0)), new Vector3(((float)(0)), ((float)(1)), ((float)(0)))), new Vector3(((float)(1)), ((float)(1)), ((float)(1)))));
+			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.AngleAxis(0, new Vector3(0, 1, 0)), new Vector3(1, 1, 1));
 			GUI.depth = -10;
 			Debug.Log("are");
-			GUI.matrix = (Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale));
+			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 			// Drawn in 1024x768 space and overhanging each edge by 4, so the box border stays
 			// off-screen; at 2048x1536 the scale is 2 and the box spans -8 to 2056 wide.
-			GUI.Box(new Rect(((float)(-4)), ((float)(-4)), ((float)(1032)), ((float)(776))), Loading_Screen);
+			GUI.Box(new Rect(-4, -4, 1032, 776), Loading_Screen);
 			// Restores the saved matrix so later GUI drawing is not scaled.
 			GUI.matrix = svMat;
 		}

@@ -39,7 +39,7 @@ public class button : MonoBehaviour
 		// The wait gives the click, which plays from this object, time to sound before the object
 		// is destroyed.
 		yield return new WaitForSeconds(1f);
-		((AudioSource)GameObject.Find("blue").audio).enabled = false;
+		GameObject.Find("blue").audio.enabled = false;
 		Destroy(gameObject);
 	}
 }

@@ -112,7 +112,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return Get<Rigidbody>(); } }
 		public Animation animation { get { return Get<Animation>(); } }
 		public Camera camera { get { return Get<Camera>(); } }
-		public GUIText guiText { get { return Get<GUIText>(); } }
 		public ParticleSystem particleSystem { get { return Get<ParticleSystem>(); } }
 
 		public void SetActive(bool value)
@@ -199,7 +198,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public Camera camera { get { return gameObject.camera; } }
-		public GUIText guiText { get { return gameObject.guiText; } }
 		public ParticleSystem particleSystem { get { return gameObject.particleSystem; } }
 
 		public Component GetComponent(Type type)
