@@ -43,10 +43,9 @@ public class ProximityAlert : MonoBehaviour
 			// in one frame.
 			if (bogglins)
 			{
-				float a = Mathf.Lerp(start, end, i);
-				Color o = ((GUIText) bogglins.GetComponent(typeof(GUIText))).color;
-				o.a = a;
-				((GUIText) bogglins.GetComponent(typeof(GUIText))).color = o;
+				Color color = ((GUIText) bogglins.GetComponent(typeof(GUIText))).color;
+				color.a = Mathf.Lerp(start, end, i);
+				((GUIText) bogglins.GetComponent(typeof(GUIText))).color = color;
 				yield return null;
 			}
 		}

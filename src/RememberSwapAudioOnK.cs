@@ -16,9 +16,9 @@ public class RememberSwapAudioOnK : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Component[] a = GetComponents(typeof(AudioSource));
-		audio1 = ((AudioSource) a[0]);
-		audio2 = ((AudioSource) a[1]);
+		Component[] sources = GetComponents(typeof(AudioSource));
+		audio1 = (AudioSource) sources[0];
+		audio2 = (AudioSource) sources[1];
 	}
 	public virtual void OnTriggerStay(Collider player)
 	{
@@ -49,7 +49,7 @@ public class RememberSwapAudioOnK : MonoBehaviour
 	/// </summary>
 	public virtual void switchlevels()
 	{
-		AudioSource[] a = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		FindObjectsOfType(typeof(AudioSource));
 	}
 	/// <summary>
 	/// Runs only once because tuned blocks repeats.
@@ -82,14 +82,12 @@ public class RememberSwapAudioOnK : MonoBehaviour
 	}
 	public virtual void startlaunchsequence()
 	{
-		int i = 0;
 		GameObject[] tagged = GameObject.FindGameObjectsWithTag("rocket");
-		for (int max = tagged.Length; i < max; i++)
+		foreach (GameObject rocket in tagged)
 		{
-			GameObject gg = tagged[i];
 			// Found by name at runtime, so a rocket without that component is skipped.
-			Component launchscript = gg.GetComponent("Rememberlaunch");
-			if ((launchscript != null))
+			Component launchscript = rocket.GetComponent("Rememberlaunch");
+			if (launchscript != null)
 			{
 				RuntimeServices.SetProperty(launchscript, "launchsequence", true);
 			}
@@ -104,12 +102,10 @@ public class RememberSwapAudioOnK : MonoBehaviour
 	}
 	public virtual void unlockdoor()
 	{
-		int i = 0;
 		GameObject[] tagged = GameObject.FindGameObjectsWithTag("doorlock");
-		for (int max = tagged.Length; i < max; i++)
+		foreach (GameObject doorlock in tagged)
 		{
-			GameObject gg = tagged[i];
-			ChangeColor lockcolor = (ChangeColor) gg.GetComponent(typeof(ChangeColor));
+			ChangeColor lockcolor = (ChangeColor) doorlock.GetComponent(typeof(ChangeColor));
 			lockcolor.changecolor();
 		}
 	}

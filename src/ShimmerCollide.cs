@@ -29,10 +29,9 @@ public class ShimmerCollide : MonoBehaviour
 		float i = 0;
 		while (i < 1)
 		{
-			float a = Mathf.Lerp(start, end, i);
-			Color o = renderer.material.color;
-			o.a = a;
-			renderer.material.color = o;
+			Color color = renderer.material.color;
+			color.a = Mathf.Lerp(start, end, i);
+			renderer.material.color = color;
 			yield return null;
 			i += Time.deltaTime * (1 / length);
 		}

@@ -58,10 +58,9 @@ public class SitDown : MonoBehaviour
 			standingheight = GameObject.Find("player/Main Camera").transform.position.y;
 			GameObject.Find("player").transform.position = seatedposition;
 			((CharacterMotor) GameObject.Find("player").GetComponent(typeof(CharacterMotor))).canControl = false;
-			Vector3 o;
-			o = GameObject.Find("player/Main Camera").transform.position;
-			o.y = seatedheight;
-			GameObject.Find("player/Main Camera").transform.position = o;
+			Vector3 cameraposition = GameObject.Find("player/Main Camera").transform.position;
+			cameraposition.y = seatedheight;
+			GameObject.Find("player/Main Camera").transform.position = cameraposition;
 		}
 	}
 	public virtual void stand()
@@ -70,10 +69,9 @@ public class SitDown : MonoBehaviour
 		{
 			GameObject.Find("player").transform.position = standingposition;
 			((CharacterMotor) GameObject.Find("player").GetComponent(typeof(CharacterMotor))).canControl = true;
-			Vector3 o;
-			o = GameObject.Find("player/Main Camera").transform.position;
-			o.y = standingheight;
-			GameObject.Find("player/Main Camera").transform.position = o;
+			Vector3 cameraposition = GameObject.Find("player/Main Camera").transform.position;
+			cameraposition.y = standingheight;
+			GameObject.Find("player/Main Camera").transform.position = cameraposition;
 		}
 	}
 	public virtual void Main()

@@ -85,10 +85,8 @@ public class SwitchLevels : MonoBehaviour
 
 	public virtual void StopAllAudio()
 	{
-		AudioSource[] array = allAudioSources;
-		for (int i = 0; i < array.Length; i++)
+		foreach (AudioSource audioS in allAudioSources)
 		{
-			AudioSource audioS = array[i];
 			audioS.Stop();
 		}
 	}

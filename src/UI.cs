@@ -41,17 +41,15 @@ public class UI : MonoBehaviour
 		// fully hidden.
 		if (Instructions.renderer.material.color.a < 1) {
 			Debug.Log("less than 1");
-			var alpha = 1;
 			Color col = Instructions.renderer.material.color;
-			col.a = alpha;
+			col.a = 1;
 			Instructions.renderer.material.color = col;
 		}
 		else {
 			if (Instructions.renderer.material.color.a >= 1) {
 				Debug.Log("greater than 1");
-				var alpha = 0;
 				Color col = Instructions.renderer.material.color;
-				col.a = alpha;
+				col.a = 0;
 				Instructions.renderer.material.color = col;
 			}
 		}

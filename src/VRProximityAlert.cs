@@ -42,7 +42,7 @@ public class VRProximityAlert : MonoBehaviour
 		for (float i = 0; i < 1.0f; i += Time.deltaTime * (1 / length)) {
 			if (bogglins) {
 				Color col = ((TextMesh)bogglins.GetComponent(typeof(TextMesh))).color;
-				float value = col.a = Mathf.Lerp(start, end, i);
+				col.a = Mathf.Lerp(start, end, i);
 				((TextMesh)bogglins.GetComponent(typeof(TextMesh))).color = col;
 				yield return null;
 			}

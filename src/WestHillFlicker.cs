@@ -46,7 +46,7 @@ public class WestHillFlicker : MonoBehaviour
 		float i = 0;
 		while (i < 1f) {
 			Color col = renderer.material.color;
-			float value = col.a = Mathf.Lerp(start, end, i);
+			col.a = Mathf.Lerp(start, end, i);
 			renderer.material.color = col;
 			yield return null;
 			i += Time.deltaTime * (1 / length);

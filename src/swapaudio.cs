@@ -9,8 +9,8 @@ public class swapaudio : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Component[] a = GetComponents(typeof(AudioSource));
-		((AudioSource) a[0]).Stop();
-		((AudioSource) a[1]).Play();
+		Component[] sources = GetComponents(typeof(AudioSource));
+		((AudioSource) sources[0]).Stop();
+		((AudioSource) sources[1]).Play();
 	}
 }
