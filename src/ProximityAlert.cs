@@ -6,7 +6,7 @@ public class ProximityAlert : MonoBehaviour
 {
 	public GameObject ProximityText;
 	public string whattosay;
-	private GameObject bogglins;
+	private GameObject message;
 	/// <summary>
 	/// Shows the message once, fades it in over 0.3 s, holds it for 3 s, then fades it out and
 	/// destroys it.
@@ -17,20 +17,20 @@ public class ProximityAlert : MonoBehaviour
 		{
 			Debug.Log("nearchair2");
 			// Reuses an existing message rather than making a second copy.
-			if (!bogglins)
+			if (!message)
 			{
-				bogglins = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
-				((GUIText) bogglins.GetComponent(typeof(GUIText))).text = whattosay;
+				message = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
+				((GUIText) message.GetComponent(typeof(GUIText))).text = whattosay;
 			}
-			GameObject shown = bogglins;
+			GameObject shown = message;
 			yield return StartCoroutine_Auto(Fade(0, 1, 0.3f));
 			yield return new WaitForSeconds(3);
 			// The message may already be gone because K or leaving the trigger destroyed it, or
 			// belong to a later entry, which fades it out itself.
-			if (bogglins && bogglins == shown)
+			if (message && message == shown)
 			{
 				yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-				Destroy(bogglins);
+				Destroy(message);
 			}
 		}
 	}
@@ -41,11 +41,11 @@ public class ProximityAlert : MonoBehaviour
 		{
 			// If the message is destroyed, the yield is skipped and the rest of the loop finishes
 			// in one frame.
-			if (bogglins)
+			if (message)
 			{
-				Color color = ((GUIText) bogglins.GetComponent(typeof(GUIText))).color;
+				Color color = ((GUIText) message.GetComponent(typeof(GUIText))).color;
 				color.a = Mathf.Lerp(start, end, i);
-				((GUIText) bogglins.GetComponent(typeof(GUIText))).color = color;
+				((GUIText) message.GetComponent(typeof(GUIText))).color = color;
 				yield return null;
 			}
 		}
@@ -54,10 +54,10 @@ public class ProximityAlert : MonoBehaviour
 	{
 		// GetKeyUp is true only on the frame of release, so the message closes only if that frame
 		// meets a trigger-stay call.
-		if (player.gameObject.name == "player" && Input.GetKeyUp(KeyCode.K) && bogglins)
+		if (player.gameObject.name == "player" && Input.GetKeyUp(KeyCode.K) && message)
 		{
 			yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-			Destroy(bogglins);
+			Destroy(message);
 			Debug.Log("destroy text");
 		}
 	}
@@ -66,10 +66,10 @@ public class ProximityAlert : MonoBehaviour
 		if (player.gameObject.name == "player")
 		{
 			Debug.Log("awaychair");
-			if (bogglins)
+			if (message)
 			{
 				yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-				Destroy(bogglins);
+				Destroy(message);
 			}
 		}
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 public class SitOnChair : MonoBehaviour
 {
 	public GameObject ProximityText;
-	private GameObject bogglins;
+	private GameObject message;
 	/// <summary>
 	/// Every entry makes a new copy of the prefab; only the most recent copy is stored, so exit
 	/// destroys just that one.
@@ -14,7 +14,7 @@ public class SitOnChair : MonoBehaviour
 		if (player.gameObject.name == "player")
 		{
 			Debug.Log("nearchair2");
-			bogglins = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
+			message = (GameObject) Instantiate(ProximityText, new Vector3(0.5f, 0.5f, 0.5f), Quaternion.identity);
 		}
 	}
 	public virtual void OnTriggerExit(Collider player)
@@ -22,7 +22,7 @@ public class SitOnChair : MonoBehaviour
 		if (player.gameObject.name == "player")
 		{
 			Debug.Log("awaychair");
-			Destroy(bogglins);
+			Destroy(message);
 		}
 	}
 	public virtual void Main()

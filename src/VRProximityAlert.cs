@@ -7,7 +7,7 @@ public class VRProximityAlert : MonoBehaviour
 {
 	public GameObject HelpText;
 	public string whattosay;
-	private GameObject bogglins;
+	private GameObject message;
 	public float NewRotation;
 	public Vector3 location;
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider player)
@@ -15,22 +15,22 @@ public class VRProximityAlert : MonoBehaviour
 		if (player.gameObject.name == "player") {
 			Debug.Log("nearchair2");
 			// Only one help text exists at a time; re-entering reuses it and fades it in again.
-			if (!bogglins) {
+			if (!message) {
 				location = transform.root.position;
-				bogglins = (GameObject)UnityEngine.Object.Instantiate(HelpText, location, Quaternion.Euler(0, NewRotation, 0));
-				bogglins.transform.parent = transform;
+				message = (GameObject)UnityEngine.Object.Instantiate(HelpText, location, Quaternion.Euler(0, NewRotation, 0));
+				message.transform.parent = transform;
 				// The text sits on this trigger, and the Y rotation from NewRotation is kept.
-				bogglins.transform.localPosition = Vector3.zero;
-				((TextMesh)bogglins.GetComponent(typeof(TextMesh))).text = whattosay;
+				message.transform.localPosition = Vector3.zero;
+				((TextMesh)message.GetComponent(typeof(TextMesh))).text = whattosay;
 			}
-			GameObject shown = bogglins;
+			GameObject shown = message;
 			yield return StartCoroutine_Auto(Fade(0, 1, 0.3f));
 			yield return new WaitForSeconds(3f);
 			// Exit or the k key may have destroyed the text during the wait, or a later entry made
 			// a new one that it fades out itself.
-			if (bogglins && bogglins == shown) {
+			if (message && message == shown) {
 				yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-				Destroy(bogglins);
+				Destroy(message);
 			}
 		}
 	}
@@ -40,10 +40,10 @@ public class VRProximityAlert : MonoBehaviour
 		// At 60 fps a 0.3 s fade takes about 18 frames. Once the text is gone nothing yields, and
 		// the loop ends in that frame.
 		for (float i = 0; i < 1.0f; i += Time.deltaTime * (1 / length)) {
-			if (bogglins) {
-				Color col = ((TextMesh)bogglins.GetComponent(typeof(TextMesh))).color;
+			if (message) {
+				Color col = ((TextMesh)message.GetComponent(typeof(TextMesh))).color;
 				col.a = Mathf.Lerp(start, end, i);
-				((TextMesh)bogglins.GetComponent(typeof(TextMesh))).color = col;
+				((TextMesh)message.GetComponent(typeof(TextMesh))).color = col;
 				yield return null;
 			}
 		}
@@ -51,9 +51,9 @@ public class VRProximityAlert : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerStay(Collider player)
 	{
-		if (player.gameObject.name == "player" && Input.GetKeyUp("k") && bogglins) {
+		if (player.gameObject.name == "player" && Input.GetKeyUp("k") && message) {
 			yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-			Destroy(bogglins);
+			Destroy(message);
 			Debug.Log("destroy text");
 		}
 	}
@@ -62,9 +62,9 @@ public class VRProximityAlert : MonoBehaviour
 	{
 		if (player.gameObject.name == "player") {
 			Debug.Log("awaychair");
-			if (bogglins) {
+			if (message) {
 				yield return StartCoroutine_Auto(Fade(1, 0, 0.3f));
-				Destroy(bogglins);
+				Destroy(message);
 			}
 		}
 	}
